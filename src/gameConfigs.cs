@@ -1,0 +1,525 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using UnityEngine;
+using Prime31;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace NativeDialogModes
+{
+	public enum eModes
+	{
+		WEBVIEW_DIALOG_MODE = 1,
+		FAST_APP_SWITCH_SHARE_DIALOG = 2
+	}
+}
+
+public class gameConfigs : MonoBehaviour 
+{
+	
+	public static bool isLoggedinOnFacebook;
+	public static bool haspublishpermissions;
+	string actionn= string.Empty;
+	
+	public static bool rateClcikedOnce;
+	public static bool promoteClickOnce;
+	public static gameConfigs mee;
+	
+	private static AndroidJavaObject pushwoosh;
+	static bool mgClcikedOnce;
+	static bool FbClcikedOnce;
+	static bool buyProClcikedOnce;
+	static bool gamePromoClcikedOnce;
+	static bool gamePromoClcikedOnce2;
+	public static int adMobsCount=0;
+	public static bool AdmobReady=false;
+	public static bool  rated;
+	public static bool  backClicked;
+	/// <summary>
+	/// Starting at -120 lets the first AdMob show pass the timer at once: with AdmobTimer 60,
+	/// Time.time only has to exceed -60.
+	/// </summary>
+	public static float adshowenAt =-120;
+	public static string APP_ID ="com.daldalor.trainsimulator3d";
+	GameObject menuImg;
+	private	 int k;
+	
+	void Awake()
+	{
+		// -1 is SleepTimeout.NeverSleep, which keeps the screen on.
+		Screen.sleepTimeout=-1;
+		// The object survives scene loads, and mee points to the latest instance to wake.
+		DontDestroyOnLoad(gameObject);
+		mee=this;
+	}
+	
+	void Start()
+	{
+		// Ad, rating and event setup runs only on mobile. runActions returns early otherwise.
+		if( LoadXML.ForMobile)
+		{
+			
+	 		AdMobAndroid.init("pub-0000000000000000" );
+     		AdMobAndroid.requestInterstital( LoadXML.ADMOB_ID );
+			
+      		
+			AdMobAndroidManager.failedToReceiveAdEvent += failedToReceiveAdEvent;
+			AdMobAndroidManager.interstitialDismissingScreenEvent += interstitialDismissingScreenEvent;
+			AdMobAndroidManager.interstitialReceivedAdEvent += interstitialReceivedAdEvent;
+			
+			
+			ChartboostAndroid.init(LoadXML.CHARTBOOST_ID,LoadXML.CHARTBOOST_ID2,true);
+			ChartboostAndroid.cacheInterstitial("splash-screen");
+			ChartboostAndroidManager.didCacheInterstitialEvent += didCacheInterstitialEvent;
+			ChartboostAndroidManager.didFinishInterstitialEvent += didFinishInterstitialEvent;
+			
+			
+			RateMeListener.OnRateClickedEvent += OnRateClicked;
+       		RateMeListener.OnRemindMeClickedEvent += OnRemindMeClicked;
+			
+			// TicksPerSecond ticks make a one-second remind delay.
+			RateMe.setRemindMeDelay( new System.TimeSpan( TimeSpan.TicksPerSecond ) );
+			
+		}
+		
+		if(!(PlayerPrefs.HasKey("newgamename"))){
+			PlayerPrefs.SetString("newgamename" ,"somegame");
+		}
+		if(!(PlayerPrefs.HasKey("oldgames"))){
+			PlayerPrefs.SetString("oldgames" ,"alloldgames");
+		}
+		
+			// NoAds is kept as the string "true" or "false", and every check compares it as a
+			// string.
+			if(!(PlayerPrefs.HasKey(gameEnum.NoAds)))
+				PlayerPrefs.SetString(gameEnum.NoAds ,"false");
+				
+				
+				
+		Debug.Log(LoadXML.popUpRequire);
+		if(LoadXML.popUpRequire){
+			Debug.Log("Loaded Small Adss");
+			StartCoroutine(LoadPopup());
+		}
+		else{
+			Debug.Log("Small Ad is Off");
+		}
+		
+		
+	}
+	void runloc()
+	{
+			PushNotificationsAndroid.pushwoosh.Call("scheduleLocalNotification","testing code..",10);
+	}
+	
+	void ResetAllPLayerPrefs(){
+		
+		}
+	void UnlockAllPlayerPrefs(){
+		
+		}
+	
+	private void didCacheInterstitialEvent( string location )
+	{
+		Debug.Log( "didCacheInterstitialEvent: " + location );
+	}
+	private void didFinishInterstitialEvent(string param)
+	{
+	Debug.Log("didFinishInterstitialEvent: " + param);
+	}
+	public static void resetAll()
+	{
+		rateClcikedOnce = false;
+		mgClcikedOnce=false;
+		FbClcikedOnce = false;
+		buyProClcikedOnce =false;
+		gamePromoClcikedOnce = false;
+		gamePromoClcikedOnce2 = false;
+		
+	}
+	
+	//FB
+	public static void postOnFacebook(){
+		Facebook_Temp.fbTemp.CallFBLogin();
+	}
+	public static void completionHandler( string error, object result )
+	{
+		if( error != null )
+		{
+			Debug.LogError( error );
+			
+		}
+		else
+		{
+			Utils.logObject( result );
+		}
+	}
+	
+	
+	
+	//REDIRECTION TO LINKS
+	
+	
+	
+	
+	public static void moreGames()
+	{
+		if(mgClcikedOnce){
+		
+		}
+		else{
+			WebViewTest.mee.myStart();
+		}
+	}
+	
+	public static void rateUs()
+	{
+		// The store opens only on the first tap until resetAll runs.
+		if(rateClcikedOnce){}
+		else{
+			Application.OpenURL("market://details?id=com.daldalor.trainsimulator3d");
+			rateClcikedOnce=true;
+		}
+	}
+	
+	public static void buyPro()
+	{
+		if(buyProClcikedOnce){}
+		else{
+			Application.OpenURL("market://details?id=com.daldalor.trainsimulator3d");
+			buyProClcikedOnce=true;
+		}
+	
+	}
+	
+	public static void promoUs()
+	{
+		if(promoteClickOnce){}
+		else{
+			
+			Application.OpenURL(LoadXML.imgLinkTo);
+			promoteClickOnce=true;
+		}
+	}
+	
+	
+	//ADDSS
+	
+	
+	void failedToReceiveAdEvent( string error )
+	{
+		AdmobReady=true;
+		Debug.Log( "failedToReceiveAdEvent: " + error );
+	}
+	
+	void interstitialDismissingScreenEvent()
+	{
+		// The next interstitial is requested 40 seconds after the current one is dismissed.
+		Invoke("loadnextad",40);
+	}
+	void interstitialReceivedAdEvent()
+	{
+		AdmobReady=true;
+		Debug.Log( "interstitialReceivedAdEvent" );
+	}
+	void loadnextad()
+	{
+		AdMobAndroid.requestInterstital( LoadXML.ADMOB_ID );
+		print("after 30sec. request for next add..");
+	}
+	
+	
+	void showAbMobAd()
+	{
+		Debug.Log("---------------- showAdmobAd ------------------");
+		Debug.Log("---time::::" +Time.time+"---- delay time----"+(adshowenAt + LoadXML.AdmobTimer));
+		// Shows only when AdmobTimer seconds have passed since the last AdMob show and the NoAds
+		// pref is not the string "true".
+		if(Time.time > adshowenAt + LoadXML.AdmobTimer && PlayerPrefs.GetString(gameEnum.NoAds) != "true")
+		{
+			
+			// Past AdmobMaxReq attempts every show goes to Chartboost. adshowenAt is then never
+			// reset, so each later call made with the timer elapsed shows Chartboost.
+			if(adMobsCount > LoadXML.AdmobMaxReq)
+			{
+				ChartboostAndroid.showInterstitial("splash-screen");
+				
+			}
+			else
+			{
+				Debug.Log("------------ show ad from game configs --------------");
+				
+					adshowenAt = Time.time;
+					AdMobAndroid.displayInterstital();
+					if(Analytics.Instance)
+					{
+					Analytics.gua.sendEventHit("pages","Admobt displayedInterstital",null,-1);
+					}
+					
+					
+				
+			}
+			// Counts Chartboost shows as well as AdMob shows, so once the cap is crossed it stays
+			// crossed.
+			adMobsCount++;
+			print("adMobsCount"+adMobsCount);
+			
+			
+			
+		}
+		else{
+			Debug.Log("----------- ad display timeer is low so dont display");
+		}
+	}
+	
+	void Update()
+	{
+		// On mobile a released touch also counts as mouse button 0.
+		if(Input.GetMouseButtonUp(0))
+		{
+			MovementControl(Input.mousePosition);
+		}
+		forRateCheck();
+	}
+	
+	void forRateCheck(){
+		// On Android, Escape is the back button. It closes the more-games view if it is open,
+		// otherwise it calls myStart2.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			Debug.Log("unity Clicked...onEscp");
+			backClicked=true;
+			if(WebViewTest.ismoreGamesShowing){
+				Debug.Log("unity Hidinggg clicked hidWebView");
+				WebViewTest.mee.hidWebView();
+			}else{
+				Debug.Log("unity EEEEEEEEEEEEEscape clicked");
+				WebViewTest.mee.myStart2();
+			}
+			
+				
+		}
+	}
+	
+	
+////////  rate check 
+	
+	 public void OnRateClicked()
+    {
+		backClicked=false;
+        Debug.Log( "RateMePluginExample - Rate button clicked" );
+    }
+    
+	
+	
+    // Called when the "Remind Me" button is clicked
+    public void OnRemindMeClicked()
+    {
+		
+        Debug.Log( "Rate RemindMe button clicked backClicked"+backClicked.ToString() );
+		backClicked=false;
+    }
+	
+	
+	
+	/// <summary>
+	/// Clears the one-tap flags. promoteClickOnce is not cleared here, so promoUs opens its link
+	/// only once per run.
+	/// </summary>
+	void OnDisable(){
+		resetAll();
+	}
+	
+	
+public void runActions(string actionn,int levelNo){
+	
+	if(!LoadXML.ForMobile)
+	{
+	print("runActions..You Don't Have Mobile..?"+actionn);
+	return;	
+	}
+	print("Unittyy Running ADActions"+actionn);
+	
+		if(actionn==LoadXML.MENU_page){
+			loadActions(LoadXML.MENUfs);
+			FlurryAndroid.logEvent("Menu");
+			if(Analytics.Instance)
+			{
+			Analytics.gua.sendEventHit("pages","Menu",null,-1);
+			}
+			if(menuImg != null){menuImg.SetActive(false);}
+			
+		AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
+		
+		} else if (actionn==LoadXML.INGAME_page){
+			print("prirovex InGame request Add..");
+			FlurryAndroid.logEvent("InGame "+1);
+			if(Analytics.Instance)
+			{
+			Analytics.gua.sendEventHit("pages","InGame "+1,null,-1);
+			}
+			
+			loadActions(LoadXML.INGAMEfs);
+			AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
+			((AndroidJavaObject)jc).CallStatic("hideLayout");
+			
+			
+			if(menuImg != null){menuImg.SetActive(false);}
+		} else if (actionn==LoadXML.LEVELCOMPLETE_page){
+			loadActions(LoadXML.LEVELCOMPLETEfs);
+			FlurryAndroid.logEvent("LevelComplete "+1);
+			if(Analytics.Instance)
+			{
+			Analytics.gua.sendEventHit("pages","LevelComplete "+1,null,-1);
+			}
+			if(menuImg != null){
+				menuImg.SetActive(true);
+				menuImg.transform.position = new Vector3(0.46f, 0.57f,20);
+				}
+			// Hidden again when this page is reached from the Menu scene.
+			if(Application.loadedLevelName == "Menu"){
+				if(menuImg != null)
+				{menuImg.SetActive(false);}
+				}
+				AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
+			((AndroidJavaObject)jc).CallStatic("hideLayout");
+			
+		} else if(actionn==LoadXML.LEVELFAIL_page){
+			loadActions(LoadXML.LEVELFAILfs);
+			FlurryAndroid.logEvent("LevelFail "+levelNo);
+			if(Analytics.Instance)
+			{
+			Analytics.gua.sendEventHit("pages","LevelFail "+1,null,-1); 
+			
+			}
+				
+			if(menuImg != null){
+				menuImg.SetActive(true);
+				menuImg.transform.position = new Vector3(0.1f, 0.29f, 20);
+				}
+			
+				AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
+			((AndroidJavaObject)jc).CallStatic("hideLayout");
+		}	
+		else
+		{
+					// Any other action name is logged as "Action_<name>_1".
+					FlurryAndroid.logEvent("Action_"+actionn+"_"+1);
+						if(Analytics.Instance)
+						{
+						Analytics.gua.sendEventHit("Action ",actionn,null,-1); 
+						}
+					}
+		
+	}
+	
+	private void loadActions(List<string> allActions){
+		
+		// Actions run in list order. Each ad action still goes through its own pacing checks.
+		for(k=0;k<allActions.Count;k++)
+		{
+			actionn=allActions[k];
+			
+			Debug.Log("unity Run Action****************"+actionn);
+			print("chart boost should come 1.................."+Menu.showedtimes);
+			if(actionn==LoadXML.ACTION_Admob)
+				{
+				
+					showAbMobAd();
+				}
+				else if(actionn==LoadXML.ACTION_Chart)
+				{
+					// Chartboost shown directly needs Menu.showedtimes above 2 and ads not turned
+					// off.
+					if((Menu.showedtimes)>2 && PlayerPrefs.GetString(gameEnum.NoAds) != "true")
+					{
+					ChartboostAndroid.showInterstitial("splash-screen");
+					print("chart boost should come 2.................."+Menu.showedtimes);
+					}
+					
+				}
+				else if(actionn==LoadXML.ACTION_Rate)
+				{
+					RateMe.askToRate(APP_ID, "Congratulationsss..", "Please rate 3D BALL BALANCE and Play Next Level!", "Rate", null, "Cancle");
+				}
+				else if(actionn==LoadXML.ACTION_Promo)
+				{
+					print("can load Promo Img");
+					
+					
+					Instantiate(Resources.Load("PromoSet"));
+					
+					
+				}
+				
+		}
+	}
+	
+	IEnumerator LoadPopup () {
+		Debug.Log ("----- IEnumerator LoadImage----:imgg");
+		Debug.Log(LoadXML.imgPromoPath);
+		string link=LoadXML.imgPromoPath.ToString();
+    	WWW www2 = new WWW(link);
+		yield return www2;
+		if (www2.error == null){
+	    	
+			
+			menuImg = new GameObject();
+	    	DontDestroyOnLoad(menuImg);
+			menuImg.AddComponent("GUITexture");
+			// At zero scale, the pixel inset alone sizes the image: a square 28% of screen height,
+			// e.g. 302.4 px at 1080.
+			menuImg.transform.localScale = Vector3.zero;
+			
+			(menuImg.guiTexture).pixelInset = new Rect(0, 0,Screen.height*0.28f, Screen.height*0.28f);
+			// x and y are viewport fractions. z sets draw order among GUITextures.
+			menuImg.transform.position = new Vector3(0.1f, 0.29f, 11);
+			menuImg.guiTexture.texture = www2.texture;
+			// Starts hidden. Only the level complete and level fail pages show it.
+			menuImg.SetActive(false);
+			
+    		}
+    
+		else{
+				print("prirovex popup png NOT loaded=");
+			}
+			
+		
+	}	
+	
+	
+	
+/// <summary>
+/// Every scene load into Loading, Menu or game hides the promo image.
+/// </summary>
+void OnLevelWasLoaded(int level) {
+	
+  if(Application.loadedLevelName == "Loading"
+  ||Application.loadedLevelName == "Menu"
+  ||Application.loadedLevelName == "game")
+  {
+	  	if(menuImg != null){menuImg.SetActive(false);}
+  }
+  
+  
+  
+}
+	
+	
+	
+	private void MovementControl(Vector2 position)
+	{
+		// The image must exist, have its texture, be visible and contain the tap before its link
+		// opens.
+		if(menuImg)
+		if(menuImg.guiTexture)
+		if(menuImg.activeInHierarchy)
+		if(menuImg.guiTexture.GetScreenRect().Contains(position))
+		{
+				Analytics.gua.sendEventHit ("pages", "popupadclick", null, -1);
+				Application.OpenURL(LoadXML.imgPromoLinkTo);
+		}
+		
+	}
+}
