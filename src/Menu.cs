@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Menu : MonoBehaviour
+{
+	public static int showedtimes;
+
+	void Start()
+	{
+		showedtimes++;
+	}
+}
