@@ -209,7 +209,8 @@ public class gameConfigs : MonoBehaviour
 	
 	void failedToReceiveAdEvent( string error )
 	{
-		AdmobReady=true;
+		AdmobReady=false;
+		Invoke("loadnextad",40);
 		Debug.Log( "failedToReceiveAdEvent: " + error );
 	}
 	
@@ -390,7 +391,7 @@ public void runActions(string actionn,int levelNo){
 			FlurryAndroid.logEvent("LevelFail "+levelNo);
 			if(Analytics.Instance)
 			{
-			Analytics.gua.sendEventHit("pages","LevelFail "+1,null,-1); 
+			Analytics.gua.sendEventHit("pages","LevelFail "+levelNo,null,-1); 
 			
 			}
 				

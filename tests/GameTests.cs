@@ -111,7 +111,7 @@ public class GameTests
 	{
 		Start();
 		string text = Run("page Menu", "page InGame", "page LevelComplete", "page LevelFail 5", "page Shop");
-		foreach (string hit in new[] { "Menu", "InGame 1", "LevelComplete 1", "LevelFail 1" })
+		foreach (string hit in new[] { "Menu", "InGame 1", "LevelComplete 1", "LevelFail 5" })
 			Assert.Contains("Analytics: pages/" + hit + "/", text);
 		foreach (string flurry in new[] { "Menu", "InGame 1", "LevelComplete 1", "LevelFail 5", "Action_Shop_1" })
 			Assert.Contains("Flurry: " + flurry + "\n", text);
@@ -123,7 +123,7 @@ public class GameTests
 	{
 		Start(admobId: "");
 		Assert.Contains("failedToReceiveAdEvent", Run("wait 0.1"));
-		Assert.True(gameConfigs.AdmobReady);
+		Assert.False(gameConfigs.AdmobReady);
 		Start();
 		Assert.False(gameConfigs.AdmobReady);
 		Run("wait 0.1");
