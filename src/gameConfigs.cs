@@ -79,7 +79,7 @@ public class gameConfigs : MonoBehaviour
        		RateMeListener.OnRemindMeClickedEvent += OnRemindMeClicked;
 			
 			// TicksPerSecond ticks make a one-second remind delay.
-			RateMe.setRemindMeDelay( new System.TimeSpan( TimeSpan.TicksPerSecond ) );
+			RateMe.setRemindMeDelay( new TimeSpan( TimeSpan.TicksPerSecond ) );
 			
 		}
 		
@@ -351,7 +351,6 @@ public void runActions(string actionn,int levelNo){
 			}
 			if(menuImg != null){menuImg.SetActive(false);}
 			
-		AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
 		
 		} else if (actionn==LoadXML.INGAME_page){
 			print("prirovex InGame request Add..");
@@ -363,7 +362,7 @@ public void runActions(string actionn,int levelNo){
 			
 			loadActions(LoadXML.INGAMEfs);
 			AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-			((AndroidJavaObject)jc).CallStatic("hideLayout");
+			jc.CallStatic("hideLayout");
 			
 			
 			if(menuImg != null){menuImg.SetActive(false);}
@@ -384,7 +383,7 @@ public void runActions(string actionn,int levelNo){
 				{menuImg.SetActive(false);}
 				}
 				AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-			((AndroidJavaObject)jc).CallStatic("hideLayout");
+			jc.CallStatic("hideLayout");
 			
 		} else if(actionn==LoadXML.LEVELFAIL_page){
 			loadActions(LoadXML.LEVELFAILfs);
@@ -401,7 +400,7 @@ public void runActions(string actionn,int levelNo){
 				}
 			
 				AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
-			((AndroidJavaObject)jc).CallStatic("hideLayout");
+			jc.CallStatic("hideLayout");
 		}	
 		else
 		{
@@ -433,7 +432,7 @@ public void runActions(string actionn,int levelNo){
 				{
 					// Chartboost shown directly needs Menu.showedtimes above 2 and ads not turned
 					// off.
-					if((Menu.showedtimes)>2 && PlayerPrefs.GetString(gameEnum.NoAds) != "true")
+					if(Menu.showedtimes>2 && PlayerPrefs.GetString(gameEnum.NoAds) != "true")
 					{
 					ChartboostAndroid.showInterstitial("splash-screen");
 					print("chart boost should come 2.................."+Menu.showedtimes);
@@ -460,8 +459,7 @@ public void runActions(string actionn,int levelNo){
 	IEnumerator LoadPopup () {
 		Debug.Log ("----- IEnumerator LoadImage----:imgg");
 		Debug.Log(LoadXML.imgPromoPath);
-		string link=LoadXML.imgPromoPath.ToString();
-    	WWW www2 = new WWW(link);
+    	WWW www2 = new WWW(LoadXML.imgPromoPath);
 		yield return www2;
 		if (www2.error == null){
 	    	
@@ -473,7 +471,7 @@ public void runActions(string actionn,int levelNo){
 			// e.g. 302.4 px at 1080.
 			menuImg.transform.localScale = Vector3.zero;
 			
-			(menuImg.guiTexture).pixelInset = new Rect(0, 0,Screen.height*0.28f, Screen.height*0.28f);
+			menuImg.guiTexture.pixelInset = new Rect(0, 0,Screen.height*0.28f, Screen.height*0.28f);
 			// x and y are viewport fractions. z sets draw order among GUITextures.
 			menuImg.transform.position = new Vector3(0.1f, 0.29f, 11);
 			menuImg.guiTexture.texture = www2.texture;
