@@ -47,8 +47,7 @@ public class gameConfigs : MonoBehaviour
 	
 	void Awake()
 	{
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on.
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		// The object survives scene loads, and mee points to the latest instance to wake.
 		DontDestroyOnLoad(gameObject);
 		mee=this;

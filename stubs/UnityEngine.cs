@@ -113,6 +113,11 @@ namespace UnityEngine
 		public const int width = 1920, height = 1080;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, string> prefs = new Dictionary<string, string>();
