@@ -3,7 +3,7 @@ using UnityEngine;
 public class WebViewTest : MonoBehaviour
 {
 	public static WebViewTest mee;
-	public static bool ismoreGamesShowing;
+	public static bool isMoreGamesShowing;
 	AndroidJavaClass activity = new AndroidJavaClass("com.example.passmsg.MainActivity");
 
 	void Awake()
@@ -21,15 +21,15 @@ public class WebViewTest : MonoBehaviour
 		showWebView(LoadXML.exitPageLink);
 	}
 
-	public void hidWebView()
+	public void hideWebView()
 	{
 		activity.CallStatic("hideWebView");
-		ismoreGamesShowing = false;
+		isMoreGamesShowing = false;
 	}
 
 	void showWebView(string url)
 	{
 		activity.CallStatic("showWebView", url);
-		ismoreGamesShowing = true;
+		isMoreGamesShowing = true;
 	}
 }

@@ -22,16 +22,16 @@ public class gameConfigs : MonoBehaviour
 	public static bool haspublishpermissions;
 	string actionn= string.Empty;
 	
-	public static bool rateClcikedOnce;
+	public static bool rateClickedOnce;
 	public static bool promoteClickOnce;
 	public static gameConfigs mee;
 	
 	private static AndroidJavaObject pushwoosh;
-	static bool mgClcikedOnce;
-	static bool FbClcikedOnce;
-	static bool buyProClcikedOnce;
-	static bool gamePromoClcikedOnce;
-	static bool gamePromoClcikedOnce2;
+	static bool mgClickedOnce;
+	static bool FbClickedOnce;
+	static bool buyProClickedOnce;
+	static bool gamePromoClickedOnce;
+	static bool gamePromoClickedOnce2;
 	public static int adMobsCount=0;
 	public static bool AdmobReady=false;
 	public static bool  rated;
@@ -40,7 +40,7 @@ public class gameConfigs : MonoBehaviour
 	/// Starting at -120 lets the first AdMob show pass the timer at once: with AdmobTimer 60,
 	/// Time.time only has to exceed -60.
 	/// </summary>
-	public static float adshowenAt =-120;
+	public static float adShownAt =-120;
 	public static string APP_ID ="com.daldalor.trainsimulator3d";
 	GameObject menuImg;
 	private	 int k;
@@ -112,7 +112,7 @@ public class gameConfigs : MonoBehaviour
 			PushNotificationsAndroid.pushwoosh.Call("scheduleLocalNotification","testing code..",10);
 	}
 	
-	void ResetAllPLayerPrefs(){
+	void ResetAllPlayerPrefs(){
 		
 		}
 	void UnlockAllPlayerPrefs(){
@@ -129,12 +129,12 @@ public class gameConfigs : MonoBehaviour
 	}
 	public static void resetAll()
 	{
-		rateClcikedOnce = false;
-		mgClcikedOnce=false;
-		FbClcikedOnce = false;
-		buyProClcikedOnce =false;
-		gamePromoClcikedOnce = false;
-		gamePromoClcikedOnce2 = false;
+		rateClickedOnce = false;
+		mgClickedOnce=false;
+		FbClickedOnce = false;
+		buyProClickedOnce =false;
+		gamePromoClickedOnce = false;
+		gamePromoClickedOnce2 = false;
 		
 	}
 	
@@ -164,7 +164,7 @@ public class gameConfigs : MonoBehaviour
 	
 	public static void moreGames()
 	{
-		if(mgClcikedOnce){
+		if(mgClickedOnce){
 		
 		}
 		else{
@@ -175,19 +175,19 @@ public class gameConfigs : MonoBehaviour
 	public static void rateUs()
 	{
 		// The store opens only on the first tap until resetAll runs.
-		if(rateClcikedOnce){}
+		if(rateClickedOnce){}
 		else{
 			Application.OpenURL("market://details?id=com.daldalor.trainsimulator3d");
-			rateClcikedOnce=true;
+			rateClickedOnce=true;
 		}
 	}
 	
 	public static void buyPro()
 	{
-		if(buyProClcikedOnce){}
+		if(buyProClickedOnce){}
 		else{
 			Application.OpenURL("market://details?id=com.daldalor.trainsimulator3d");
-			buyProClcikedOnce=true;
+			buyProClickedOnce=true;
 		}
 	
 	}
@@ -209,37 +209,37 @@ public class gameConfigs : MonoBehaviour
 	void failedToReceiveAdEvent( string error )
 	{
 		AdmobReady=false;
-		Invoke("loadnextad",40);
+		Invoke("loadNextAd",40);
 		Debug.Log( "failedToReceiveAdEvent: " + error );
 	}
 	
 	void interstitialDismissingScreenEvent()
 	{
 		// The next interstitial is requested 40 seconds after the current one is dismissed.
-		Invoke("loadnextad",40);
+		Invoke("loadNextAd",40);
 	}
 	void interstitialReceivedAdEvent()
 	{
 		AdmobReady=true;
 		Debug.Log( "interstitialReceivedAdEvent" );
 	}
-	void loadnextad()
+	void loadNextAd()
 	{
 		AdMobAndroid.requestInterstital( LoadXML.ADMOB_ID );
 		print("after 30sec. request for next add..");
 	}
 	
 	
-	void showAbMobAd()
+	void showAdMobAd()
 	{
 		Debug.Log("---------------- showAdmobAd ------------------");
-		Debug.Log("---time::::" +Time.time+"---- delay time----"+(adshowenAt + LoadXML.AdmobTimer));
+		Debug.Log("---time::::" +Time.time+"---- delay time----"+(adShownAt + LoadXML.AdmobTimer));
 		// Shows only when AdmobTimer seconds have passed since the last AdMob show and the NoAds
 		// pref is not the string "true".
-		if(Time.time > adshowenAt + LoadXML.AdmobTimer && PlayerPrefs.GetString(gameEnum.NoAds) != "true")
+		if(Time.time > adShownAt + LoadXML.AdmobTimer && PlayerPrefs.GetString(gameEnum.NoAds) != "true")
 		{
 			
-			// Past AdmobMaxReq attempts every show goes to Chartboost. adshowenAt is then never
+			// Past AdmobMaxReq attempts every show goes to Chartboost. adShownAt is then never
 			// reset, so each later call made with the timer elapsed shows Chartboost.
 			if(adMobsCount > LoadXML.AdmobMaxReq)
 			{
@@ -250,7 +250,7 @@ public class gameConfigs : MonoBehaviour
 			{
 				Debug.Log("------------ show ad from game configs --------------");
 				
-					adshowenAt = Time.time;
+					adShownAt = Time.time;
 					AdMobAndroid.displayInterstital();
 					if(Analytics.Instance)
 					{
@@ -290,9 +290,9 @@ public class gameConfigs : MonoBehaviour
 		{
 			Debug.Log("unity Clicked...onEscp");
 			backClicked=true;
-			if(WebViewTest.ismoreGamesShowing){
+			if(WebViewTest.isMoreGamesShowing){
 				Debug.Log("unity Hidinggg clicked hidWebView");
-				WebViewTest.mee.hidWebView();
+				WebViewTest.mee.hideWebView();
 			}else{
 				Debug.Log("unity EEEEEEEEEEEEEscape clicked");
 				WebViewTest.mee.myStart2();
@@ -425,7 +425,7 @@ public void runActions(string actionn,int levelNo){
 			if(actionn==LoadXML.ACTION_Admob)
 				{
 				
-					showAbMobAd();
+					showAdMobAd();
 				}
 				else if(actionn==LoadXML.ACTION_Chart)
 				{

@@ -14,7 +14,7 @@ public class GameTests
 	{
 		Application.Quit();
 		PlayerPrefs.DeleteAll();
-		gameConfigs.adshowenAt = -120;
+		gameConfigs.adShownAt = -120;
 		gameConfigs.adMobsCount = 0;
 		gameConfigs.AdmobReady = gameConfigs.promoteClickOnce = false;
 		Menu.showedtimes = 0;
