@@ -30,7 +30,7 @@ public static class Program
 		string[] word = line.Split(' ');
 		switch (word[0])
 		{
-			case "page": gameConfigs.mee.runActions(word[1], word.Length > 2 ? int.Parse(word[2]) : 1); break;
+			case "page": gameConfigs.instance.runActions(word[1], word.Length > 2 ? int.Parse(word[2]) : 1); break;
 			case "wait":
 				for (float end = Time.time + float.Parse(word[1]); Time.time < end; )
 					Application.Frame();

@@ -2,21 +2,21 @@ using UnityEngine;
 
 public class WebViewTest : MonoBehaviour
 {
-	public static WebViewTest mee;
+	public static WebViewTest instance;
 	public static bool isMoreGamesShowing;
 	AndroidJavaClass activity = new AndroidJavaClass("com.example.passmsg.MainActivity");
 
 	void Awake()
 	{
-		mee = this;
+		instance = this;
 	}
 
-	public void myStart()
+	public void showMoreGames()
 	{
 		showWebView(LoadXML.moreGamesLink);
 	}
 
-	public void myStart2()
+	public void showExitPage()
 	{
 		showWebView(LoadXML.exitPageLink);
 	}

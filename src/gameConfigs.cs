@@ -20,11 +20,11 @@ public class gameConfigs : MonoBehaviour
 	
 	public static bool isLoggedinOnFacebook;
 	public static bool haspublishpermissions;
-	string actionn= string.Empty;
+	string action= string.Empty;
 	
 	public static bool rateClickedOnce;
 	public static bool promoteClickOnce;
-	public static gameConfigs mee;
+	public static gameConfigs instance;
 	
 	private static AndroidJavaObject pushwoosh;
 	static bool mgClickedOnce;
@@ -42,15 +42,15 @@ public class gameConfigs : MonoBehaviour
 	/// </summary>
 	public static float adShownAt =-120;
 	public static string APP_ID ="com.daldalor.trainsimulator3d";
-	GameObject menuImg;
+	GameObject promoImg;
 	private	 int k;
 	
 	void Awake()
 	{
 		Screen.sleepTimeout=SleepTimeout.NeverSleep;
-		// The object survives scene loads, and mee points to the latest instance to wake.
+		// The object survives scene loads, and instance points to the latest one to wake.
 		DontDestroyOnLoad(gameObject);
-		mee=this;
+		instance=this;
 	}
 	
 	void Start()
@@ -168,7 +168,7 @@ public class gameConfigs : MonoBehaviour
 		
 		}
 		else{
-			WebViewTest.mee.myStart();
+			WebViewTest.instance.showMoreGames();
 		}
 	}
 	
@@ -278,24 +278,24 @@ public class gameConfigs : MonoBehaviour
 		// On mobile a released touch also counts as mouse button 0.
 		if(Input.GetMouseButtonUp(0))
 		{
-			MovementControl(Input.mousePosition);
+			checkPromoTap(Input.mousePosition);
 		}
-		forRateCheck();
+		checkBackKey();
 	}
 	
-	void forRateCheck(){
+	void checkBackKey(){
 		// On Android, Escape is the back button. It closes the more-games view if it is open,
-		// otherwise it calls myStart2.
+		// otherwise it calls showExitPage.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Debug.Log("unity Clicked...onEscp");
 			backClicked=true;
 			if(WebViewTest.isMoreGamesShowing){
 				Debug.Log("unity Hidinggg clicked hidWebView");
-				WebViewTest.mee.hideWebView();
+				WebViewTest.instance.hideWebView();
 			}else{
 				Debug.Log("unity EEEEEEEEEEEEEscape clicked");
-				WebViewTest.mee.myStart2();
+				WebViewTest.instance.showExitPage();
 			}
 			
 				
@@ -332,26 +332,26 @@ public class gameConfigs : MonoBehaviour
 	}
 	
 	
-public void runActions(string actionn,int levelNo){
+public void runActions(string action,int levelNo){
 	
 	if(!LoadXML.ForMobile)
 	{
-	print("runActions..You Don't Have Mobile..?"+actionn);
+	print("runActions..You Don't Have Mobile..?"+action);
 	return;	
 	}
-	print("Unittyy Running ADActions"+actionn);
+	print("Unittyy Running ADActions"+action);
 	
-		if(actionn==LoadXML.MENU_page){
+		if(action==LoadXML.MENU_page){
 			loadActions(LoadXML.MENUfs);
 			FlurryAndroid.logEvent("Menu");
 			if(Analytics.Instance)
 			{
 			Analytics.gua.sendEventHit("pages","Menu",null,-1);
 			}
-			if(menuImg != null){menuImg.SetActive(false);}
+			if(promoImg != null){promoImg.SetActive(false);}
 			
 		
-		} else if (actionn==LoadXML.INGAME_page){
+		} else if (action==LoadXML.INGAME_page){
 			print("prirovex InGame request Add..");
 			FlurryAndroid.logEvent("InGame "+1);
 			if(Analytics.Instance)
@@ -364,27 +364,27 @@ public void runActions(string actionn,int levelNo){
 			jc.CallStatic("hideLayout");
 			
 			
-			if(menuImg != null){menuImg.SetActive(false);}
-		} else if (actionn==LoadXML.LEVELCOMPLETE_page){
+			if(promoImg != null){promoImg.SetActive(false);}
+		} else if (action==LoadXML.LEVELCOMPLETE_page){
 			loadActions(LoadXML.LEVELCOMPLETEfs);
 			FlurryAndroid.logEvent("LevelComplete "+1);
 			if(Analytics.Instance)
 			{
 			Analytics.gua.sendEventHit("pages","LevelComplete "+1,null,-1);
 			}
-			if(menuImg != null){
-				menuImg.SetActive(true);
-				menuImg.transform.position = new Vector3(0.46f, 0.57f,20);
+			if(promoImg != null){
+				promoImg.SetActive(true);
+				promoImg.transform.position = new Vector3(0.46f, 0.57f,20);
 				}
 			// Hidden again when this page is reached from the Menu scene.
 			if(Application.loadedLevelName == "Menu"){
-				if(menuImg != null)
-				{menuImg.SetActive(false);}
+				if(promoImg != null)
+				{promoImg.SetActive(false);}
 				}
 				AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
 			jc.CallStatic("hideLayout");
 			
-		} else if(actionn==LoadXML.LEVELFAIL_page){
+		} else if(action==LoadXML.LEVELFAIL_page){
 			loadActions(LoadXML.LEVELFAILfs);
 			FlurryAndroid.logEvent("LevelFail "+levelNo);
 			if(Analytics.Instance)
@@ -393,9 +393,9 @@ public void runActions(string actionn,int levelNo){
 			
 			}
 				
-			if(menuImg != null){
-				menuImg.SetActive(true);
-				menuImg.transform.position = new Vector3(0.1f, 0.29f, 20);
+			if(promoImg != null){
+				promoImg.SetActive(true);
+				promoImg.transform.position = new Vector3(0.1f, 0.29f, 20);
 				}
 			
 				AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
@@ -404,10 +404,10 @@ public void runActions(string actionn,int levelNo){
 		else
 		{
 					// Any other action name is logged as "Action_<name>_1".
-					FlurryAndroid.logEvent("Action_"+actionn+"_"+1);
+					FlurryAndroid.logEvent("Action_"+action+"_"+1);
 						if(Analytics.Instance)
 						{
-						Analytics.gua.sendEventHit("Action ",actionn,null,-1); 
+						Analytics.gua.sendEventHit("Action ",action,null,-1); 
 						}
 					}
 		
@@ -418,16 +418,16 @@ public void runActions(string actionn,int levelNo){
 		// Actions run in list order. Each ad action still goes through its own pacing checks.
 		for(k=0;k<allActions.Count;k++)
 		{
-			actionn=allActions[k];
+			action=allActions[k];
 			
-			Debug.Log("unity Run Action****************"+actionn);
+			Debug.Log("unity Run Action****************"+action);
 			print("chart boost should come 1.................."+Menu.showedtimes);
-			if(actionn==LoadXML.ACTION_Admob)
+			if(action==LoadXML.ACTION_Admob)
 				{
 				
 					showAdMobAd();
 				}
-				else if(actionn==LoadXML.ACTION_Chart)
+				else if(action==LoadXML.ACTION_Chart)
 				{
 					// Chartboost shown directly needs Menu.showedtimes above 2 and ads not turned
 					// off.
@@ -438,11 +438,11 @@ public void runActions(string actionn,int levelNo){
 					}
 					
 				}
-				else if(actionn==LoadXML.ACTION_Rate)
+				else if(action==LoadXML.ACTION_Rate)
 				{
 					RateMe.askToRate(APP_ID, "Congratulationsss..", "Please rate 3D BALL BALANCE and Play Next Level!", "Rate", null, "Cancle");
 				}
-				else if(actionn==LoadXML.ACTION_Promo)
+				else if(action==LoadXML.ACTION_Promo)
 				{
 					print("can load Promo Img");
 					
@@ -458,24 +458,24 @@ public void runActions(string actionn,int levelNo){
 	IEnumerator LoadPopup () {
 		Debug.Log ("----- IEnumerator LoadImage----:imgg");
 		Debug.Log(LoadXML.imgPromoPath);
-    	WWW www2 = new WWW(LoadXML.imgPromoPath);
-		yield return www2;
-		if (www2.error == null){
+    	WWW www = new WWW(LoadXML.imgPromoPath);
+		yield return www;
+		if (www.error == null){
 	    	
 			
-			menuImg = new GameObject();
-	    	DontDestroyOnLoad(menuImg);
-			menuImg.AddComponent("GUITexture");
+			promoImg = new GameObject();
+	    	DontDestroyOnLoad(promoImg);
+			promoImg.AddComponent("GUITexture");
 			// At zero scale, the pixel inset alone sizes the image: a square 28% of screen height,
 			// e.g. 302.4 px at 1080.
-			menuImg.transform.localScale = Vector3.zero;
+			promoImg.transform.localScale = Vector3.zero;
 			
-			menuImg.guiTexture.pixelInset = new Rect(0, 0,Screen.height*0.28f, Screen.height*0.28f);
+			promoImg.guiTexture.pixelInset = new Rect(0, 0,Screen.height*0.28f, Screen.height*0.28f);
 			// x and y are viewport fractions. z sets draw order among GUITextures.
-			menuImg.transform.position = new Vector3(0.1f, 0.29f, 11);
-			menuImg.guiTexture.texture = www2.texture;
+			promoImg.transform.position = new Vector3(0.1f, 0.29f, 11);
+			promoImg.guiTexture.texture = www.texture;
 			// Starts hidden. Only the level complete and level fail pages show it.
-			menuImg.SetActive(false);
+			promoImg.SetActive(false);
 			
     		}
     
@@ -497,7 +497,7 @@ void OnLevelWasLoaded(int level) {
   ||Application.loadedLevelName == "Menu"
   ||Application.loadedLevelName == "game")
   {
-	  	if(menuImg != null){menuImg.SetActive(false);}
+	  	if(promoImg != null){promoImg.SetActive(false);}
   }
   
   
@@ -506,14 +506,14 @@ void OnLevelWasLoaded(int level) {
 	
 	
 	
-	private void MovementControl(Vector2 position)
+	private void checkPromoTap(Vector2 position)
 	{
 		// The image must exist, have its texture, be visible and contain the tap before its link
 		// opens.
-		if(menuImg)
-		if(menuImg.guiTexture)
-		if(menuImg.activeInHierarchy)
-		if(menuImg.guiTexture.GetScreenRect().Contains(position))
+		if(promoImg)
+		if(promoImg.guiTexture)
+		if(promoImg.activeInHierarchy)
+		if(promoImg.guiTexture.GetScreenRect().Contains(position))
 		{
 				Analytics.gua.sendEventHit ("pages", "popupadclick", null, -1);
 				Application.OpenURL(LoadXML.imgPromoLinkTo);
