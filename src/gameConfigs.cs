@@ -82,16 +82,16 @@ public class gameConfigs : MonoBehaviour
 			
 		}
 		
-		if(!(PlayerPrefs.HasKey("newgamename"))){
+		if(!PlayerPrefs.HasKey("newgamename")){
 			PlayerPrefs.SetString("newgamename" ,"somegame");
 		}
-		if(!(PlayerPrefs.HasKey("oldgames"))){
+		if(!PlayerPrefs.HasKey("oldgames")){
 			PlayerPrefs.SetString("oldgames" ,"alloldgames");
 		}
 		
 			// NoAds is kept as the string "true" or "false", and every check compares it as a
 			// string.
-			if(!(PlayerPrefs.HasKey(gameEnum.NoAds)))
+			if(!PlayerPrefs.HasKey(gameEnum.NoAds))
 				PlayerPrefs.SetString(gameEnum.NoAds ,"false");
 				
 				
