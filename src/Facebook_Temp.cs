@@ -12,13 +12,13 @@ public class Facebook_Temp : MonoBehaviour
 
 	public void CallFBLogin()
 	{
-		if (!gameConfigs.isLoggedinOnFacebook)
+		if (!gameConfigs.isLoggedInOnFacebook)
 		{
 			string[] granted = Facebook.login("publish_actions");
-			gameConfigs.isLoggedinOnFacebook = granted.Length > 0;
-			gameConfigs.haspublishpermissions = Array.IndexOf(granted, "publish_actions") >= 0;
+			gameConfigs.isLoggedInOnFacebook = granted.Length > 0;
+			gameConfigs.hasPublishPermissions = Array.IndexOf(granted, "publish_actions") >= 0;
 		}
-		if (gameConfigs.haspublishpermissions)
+		if (gameConfigs.hasPublishPermissions)
 			Facebook.post("market://details?id=" + gameConfigs.APP_ID, gameConfigs.completionHandler);
 	}
 }

@@ -10,7 +10,7 @@ public class LoadXML : MonoBehaviour
 	public static int AdmobTimer, AdmobMaxReq;
 	public static string MENU_page = "Menu", INGAME_page = "InGame", LEVELCOMPLETE_page = "LevelComplete", LEVELFAIL_page = "LevelFail";
 	public static string ACTION_Admob = "Admob", ACTION_Chart = "Chartboost", ACTION_Rate = "Rate", ACTION_Promo = "Promo";
-	public static List<string> MENUfs, INGAMEfs, LEVELCOMPLETEfs, LEVELFAILfs;
+	public static List<string> MENU_actions, INGAME_actions, LEVELCOMPLETE_actions, LEVELFAIL_actions;
 	XmlElement config;
 
 	void Awake()
@@ -30,10 +30,10 @@ public class LoadXML : MonoBehaviour
 		imgLinkTo = read("imgLinkTo");
 		moreGamesLink = read("moreGamesLink");
 		exitPageLink = read("exitPageLink");
-		MENUfs = actions(MENU_page);
-		INGAMEfs = actions(INGAME_page);
-		LEVELCOMPLETEfs = actions(LEVELCOMPLETE_page);
-		LEVELFAILfs = actions(LEVELFAIL_page);
+		MENU_actions = actions(MENU_page);
+		INGAME_actions = actions(INGAME_page);
+		LEVELCOMPLETE_actions = actions(LEVELCOMPLETE_page);
+		LEVELFAIL_actions = actions(LEVELFAIL_page);
 	}
 
 	string read(string setting)

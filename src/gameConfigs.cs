@@ -18,8 +18,8 @@ namespace NativeDialogModes
 public class gameConfigs : MonoBehaviour 
 {
 	
-	public static bool isLoggedinOnFacebook;
-	public static bool haspublishpermissions;
+	public static bool isLoggedInOnFacebook;
+	public static bool hasPublishPermissions;
 	string action= string.Empty;
 	
 	public static bool rateClickedOnce;
@@ -342,7 +342,7 @@ public void runActions(string action,int levelNo){
 	print("Unittyy Running ADActions"+action);
 	
 		if(action==LoadXML.MENU_page){
-			loadActions(LoadXML.MENUfs);
+			loadActions(LoadXML.MENU_actions);
 			FlurryAndroid.logEvent("Menu");
 			if(Analytics.Instance)
 			{
@@ -359,14 +359,14 @@ public void runActions(string action,int levelNo){
 			Analytics.gua.sendEventHit("pages","InGame "+1,null,-1);
 			}
 			
-			loadActions(LoadXML.INGAMEfs);
+			loadActions(LoadXML.INGAME_actions);
 			AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
 			jc.CallStatic("hideLayout");
 			
 			
 			if(promoImg != null){promoImg.SetActive(false);}
 		} else if (action==LoadXML.LEVELCOMPLETE_page){
-			loadActions(LoadXML.LEVELCOMPLETEfs);
+			loadActions(LoadXML.LEVELCOMPLETE_actions);
 			FlurryAndroid.logEvent("LevelComplete "+1);
 			if(Analytics.Instance)
 			{
@@ -385,7 +385,7 @@ public void runActions(string action,int levelNo){
 			jc.CallStatic("hideLayout");
 			
 		} else if(action==LoadXML.LEVELFAIL_page){
-			loadActions(LoadXML.LEVELFAILfs);
+			loadActions(LoadXML.LEVELFAIL_actions);
 			FlurryAndroid.logEvent("LevelFail "+levelNo);
 			if(Analytics.Instance)
 			{

@@ -157,7 +157,7 @@ public class GameTests
 	{
 		Start();
 		string text = Run("facebook");
-		Assert.True(gameConfigs.isLoggedinOnFacebook && gameConfigs.haspublishpermissions);
+		Assert.True(gameConfigs.isLoggedInOnFacebook && gameConfigs.hasPublishPermissions);
 		Assert.Contains("message: " + Link, text);
 	}
 }
